@@ -1,0 +1,13 @@
+#region
+
+using System;
+
+#endregion
+
+namespace POSDeviceService
+{
+    public interface IPOSDeviceScanner : IPOSDevice
+    {
+        event EventHandler<ScannerDataEventArgs> ScanDataEvent;
+    }
+}

@@ -1,0 +1,14 @@
+#region
+
+
+#endregion
+
+namespace POSDeviceService
+{
+    public interface IPOSNETDevice : IPOSDevice
+    {
+        object Device { get; }
+
+    
+    }
+}
