@@ -78,6 +78,17 @@ namespace POSDeviceService
 
             return new POSDevicePrinter(printQueue);
         }
+
+        /// <summary>
+        /// Creates the specified device information.
+        /// </summary>
+        /// <typeparam name="T"></typeparam>
+        /// <param name="deviceInfo">The device information.</param>
+        /// <returns></returns>
+        public override T Create<T>(IPOSDeviceInfo deviceInfo)
+        {
+            return (T)this.Create(deviceInfo);
+        }
     }
 
 }

@@ -1,0 +1,10 @@
+namespace POSDeviceService
+{
+    /// <summary>
+    /// Provides detailed information about POS.NET devices.
+    /// </summary>
+    /// <seealso cref="POSDeviceService.IPOSDeviceInfo" />
+    public interface IPOSNETDeviceInfo : IPOSDeviceInfo
+    {
+    }
+}
