@@ -122,5 +122,26 @@ namespace POSDeviceService
         protected override void OnDeviceClaim(int timeout)
         {
         }
+
+        /// <summary>
+        /// Opens the device.
+        /// </summary>
+        protected override void OnDeviceOpen()
+        {
+        }
+
+        /// <summary>
+        /// Closes the device.
+        /// </summary>
+        protected override void OnDeviceClose()
+        {
+        }
+
+        /// <summary>
+        /// Releases exclusive control of a device.
+        /// </summary>
+        protected override void OnDeviceRelease()
+        {
+        }
     }
 }

@@ -1,7 +1,11 @@
 namespace POSDeviceService
 {
     using System;
+    using System.IO;
+    using System.Text;
     using System.Windows.Documents;
+    using System.Windows.Media;
+    using System.Windows.Media.Imaging;
     using Microsoft.PointOfService;
 
     /// <summary>
@@ -35,20 +39,41 @@ namespace POSDeviceService
         /// Print the specified data as bytes array.
         /// </summary>
         /// <param name="data">The data.</param>
-        /// <exception cref="System.NotImplementedException"></exception>
         public void Print(byte[] data)
         {
-            throw new NotImplementedException();
+            this.Print(Encoding.Default.GetString(data));
         }
 
         /// <summary>
         /// Print the specified document.
         /// </summary>
         /// <param name="document">The document.</param>
-        /// <exception cref="System.NotImplementedException"></exception>
         public void Print(FixedDocument document)
         {
-            throw new NotImplementedException();
+            DocumentPaginator paginator = document.DocumentPaginator;
+            for (int i = 0; i < paginator.PageCount; i++)
+            {
+                DocumentPage page = paginator.GetPage(i);
+                RenderTargetBitmap bitmap = new RenderTargetBitmap((int)page.Size.Width, (int)page.Size.Height, 96, 96, PixelFormats.Pbgra32);
+                bitmap.Render(page.Visual);
+                BmpBitmapEncoder encoder = new BmpBitmapEncoder();
+                encoder.Frames.Add(BitmapFrame.Create(bitmap));
+
+                string fileName = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".bmp");
+                try
+                {
+                    using (FileStream stream = File.Create(fileName))
+                    {
+                        encoder.Save(stream);
+                    }
+
+                    this.Device.PrintBitmap(PrinterStation.None, fileName, PosPrinter.PrinterBitmapAsIs, PosPrinter.PrinterBitmapCenter);
+                }
+                finally
+                {
+                    File.Delete(fileName);
+                }
+            }
         }
 
         /// <summary>
@@ -56,10 +81,10 @@ namespace POSDeviceService
         /// </summary>
         /// <param name="command">The command.</param>
         /// <returns></returns>
-        /// <exception cref="System.NotImplementedException"></exception>
         public bool RawCommand(string command)
         {
-            throw new NotImplementedException();
+            this.Print(command);
+            return true;
         }
 
         /// <summary>
@@ -67,10 +92,10 @@ namespace POSDeviceService
         /// </summary>
         /// <param name="command">The command.</param>
         /// <returns></returns>
-        /// <exception cref="System.NotImplementedException"></exception>
         public bool RawCommand(byte[] command)
         {
-            throw new NotImplementedException();
+            this.Print(command);
+            return true;
         }
 
         #endregion

@@ -72,14 +72,17 @@ namespace POSDeviceService.Tests
         }
 
         [Fact]
-        public void PrinterPutsTextOnThePaper()
+        public void PrinterPutsTextBytesAndRawCommandsOnThePaper()
         {
             var printer = this.Ready<IPOSDevicePrinter>(POSDeviceType.PosPrinter);
 
             // Named, so that the compiler needn't resolve Print(FixedDocument), whose WPF isn't here.
             printer.Print(data: "TOTAL 12.50\n");
+            printer.Print(data: Encoding.Default.GetBytes("CASH 20.00\n"));
+            Assert.True(printer.RawCommand("\u001b|cA"));
+            Assert.True(printer.RawCommand(Encoding.ASCII.GetBytes("\u001b|100P")));
 
-            Assert.Equal("TOTAL 12.50\n", Encoding.Default.GetString(Hardware<PosPrinter>(printer).Paper));
+            Assert.Equal("TOTAL 12.50\nCASH 20.00\n\u001b|cA\u001b|100P", Encoding.Default.GetString(Hardware<PosPrinter>(printer).Paper));
         }
     }
 }

@@ -5,10 +5,20 @@ namespace Microsoft.PointOfService
     using System.Text;
 
     /// <summary>
-    /// A simulated printer that keeps what it prints on its paper.
+    /// A simulated printer that keeps what it prints, text and bitmaps, on its paper.
     /// </summary>
     public class PosPrinter : PosCommon
     {
+        /// <summary>
+        /// The bitmap width that prints it as it is (UnifiedPOS PTR_BM_ASIS).
+        /// </summary>
+        public const int PrinterBitmapAsIs = -11;
+
+        /// <summary>
+        /// The bitmap alignment that centers it (UnifiedPOS PTR_BM_CENTER).
+        /// </summary>
+        public const int PrinterBitmapCenter = -2;
+
         /// <summary>
         /// What has been printed so far.
         /// </summary>
@@ -34,6 +44,20 @@ namespace Microsoft.PointOfService
         {
             this.VerifyEnabled();
             byte[] bytes = Encoding.Default.GetBytes(data);
+            this.paper.Write(bytes, 0, bytes.Length);
+        }
+
+        /// <summary>
+        /// Prints a bitmap file; the paper keeps the file's bytes.
+        /// </summary>
+        /// <param name="station">The station to print on.</param>
+        /// <param name="fileName">The bitmap file.</param>
+        /// <param name="width">The width, or <see cref="PrinterBitmapAsIs"/>.</param>
+        /// <param name="alignment">The alignment, such as <see cref="PrinterBitmapCenter"/>.</param>
+        public void PrintBitmap(PrinterStation station, string fileName, int width, int alignment)
+        {
+            this.VerifyEnabled();
+            byte[] bytes = File.ReadAllBytes(fileName);
             this.paper.Write(bytes, 0, bytes.Length);
         }
     }
