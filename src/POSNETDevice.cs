@@ -154,7 +154,14 @@ namespace POSDeviceService
         protected override void OnDeviceEnabledChanged(bool isEnabled)
         {
             base.OnDeviceEnabledChanged(isEnabled);
-            this.Device.DeviceEnabled = isEnabled;
+            try
+            {
+                this.Device.DeviceEnabled = isEnabled;
+            }
+            catch (PosControlException pcx)
+            {
+                this.ThrowException(pcx);
+            }
 
             if (isEnabled)
             {

@@ -30,6 +30,10 @@ namespace POSDeviceService.Tests
             drawer.Claim(500);
             await drawer.CloseAsync();
             Assert.Throws<POSException>(() => drawer.Claim());
+
+            IPOSDevice unclaimed = this.Service.Get(POSDeviceType.CashDrawer).Single().CreateInstance();
+            unclaimed.Open();
+            Assert.Throws<POSException>(() => unclaimed.DeviceEnabled = true);
         }
 
         [Fact]
