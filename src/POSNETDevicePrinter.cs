@@ -32,7 +32,7 @@ namespace POSDeviceService
         /// <param name="data">The data.</param>
         public void Print(string data)
         {
-            this.Device.PrintNormal(PrinterStation.None, data);
+            this.Device.PrintNormal(PrinterStation.Receipt, data);
         }
 
         /// <summary>
@@ -67,7 +67,7 @@ namespace POSDeviceService
                         encoder.Save(stream);
                     }
 
-                    this.Device.PrintBitmap(PrinterStation.None, fileName, PosPrinter.PrinterBitmapAsIs, PosPrinter.PrinterBitmapCenter);
+                    this.Device.PrintBitmap(PrinterStation.Receipt, fileName, PosPrinter.PrinterBitmapAsIs, PosPrinter.PrinterBitmapCenter);
                 }
                 finally
                 {

@@ -203,11 +203,11 @@ namespace POSDeviceService
             pBytes = Marshal.StringToCoTaskMemAnsi(szString);
 
             // Send the converted ANSI string to the printer.
-            SendBytesToPrinter(szPrinterName, pBytes, dwCount);
+            bool sendResult = SendBytesToPrinter(szPrinterName, pBytes, dwCount);
 
             Marshal.FreeCoTaskMem(pBytes);
 
-            return true;
+            return sendResult;
         }
     }
 }

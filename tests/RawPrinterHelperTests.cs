@@ -31,6 +31,7 @@ namespace POSDeviceService.Tests
                 Assert.Equal("STRING\n", Encoding.ASCII.GetString(TakeDocument(printer)));
 
                 Assert.False(RawPrinterHelper.SendBytesToPrinter(Path.Combine(printer, "missing"), pinned.AddrOfPinnedObject(), bytes.Length));
+                Assert.False(RawPrinterHelper.SendStringToPrinter(Path.Combine(printer, "missing"), "STRING\n"));
                 Assert.Empty(Directory.GetFiles(printer));
             }
             finally

@@ -5,7 +5,7 @@ namespace Microsoft.PointOfService
     using System.Text;
 
     /// <summary>
-    /// A simulated printer that keeps what it prints, text and bitmaps, on its paper.
+    /// A simulated receipt printer that keeps what it prints, text and bitmaps, on its paper.
     /// </summary>
     public class PosPrinter : PosCommon
     {
@@ -43,6 +43,7 @@ namespace Microsoft.PointOfService
         public void PrintNormal(PrinterStation station, string data)
         {
             this.VerifyEnabled();
+            VerifyStation(station);
             byte[] bytes = Encoding.Default.GetBytes(data);
             this.paper.Write(bytes, 0, bytes.Length);
         }
@@ -57,8 +58,21 @@ namespace Microsoft.PointOfService
         public void PrintBitmap(PrinterStation station, string fileName, int width, int alignment)
         {
             this.VerifyEnabled();
+            VerifyStation(station);
             byte[] bytes = File.ReadAllBytes(fileName);
             this.paper.Write(bytes, 0, bytes.Length);
+        }
+
+        /// <summary>
+        /// Refuses a station that this receipt printer doesn't have.
+        /// </summary>
+        /// <param name="station">The station to print on.</param>
+        private static void VerifyStation(PrinterStation station)
+        {
+            if (station != PrinterStation.Receipt)
+            {
+                throw new PosControlException("The printer has no such station.");
+            }
         }
     }
 }

@@ -10,5 +10,10 @@ namespace Microsoft.PointOfService
         /// No station named.
         /// </summary>
         None = 0,
+
+        /// <summary>
+        /// The receipt station.
+        /// </summary>
+        Receipt,
     }
 }
