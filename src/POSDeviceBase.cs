@@ -179,7 +179,7 @@ namespace POSDeviceService
         {
         }
 
-        #region IPOSDeviceBase Members
+        #region IPOSDevice Members
 
         /// <summary>
         /// Claims this instance.

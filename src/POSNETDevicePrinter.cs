@@ -24,7 +24,7 @@ namespace POSDeviceService
         {
         }
 
-        #region IPOSDevicePrinter imlementation members
+        #region IPOSDevicePrinter implementation members
 
         /// <summary>
         /// Print the specified data as string.
